@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+public enum Day { }
+
+public enum DailyMission { }
+
 [System.Serializable]
 public class BlackList
 {

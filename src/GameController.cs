@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
+public enum StateGame { RunningGame }
+
+public enum Mode { }
+
 public class GameController : MonoBehaviour
 {
 	public static GameController instance;

@@ -1,0 +1,31 @@
+// The start: a saved game past the tutorial, the scene, and frames played as the engine would.
+using System;
+using UnityEngine;
+
+PlayerPrefs.SetInt("IsPlayTutorial", 1);
+PlayerPrefs.SetInt("Level", 12);
+PlayerPrefs.SetInt("Sound", 1);
+Scene.Load();
+Engine.Frame(1 / 60f);
+var effect = new GameObject("HitEffect").AddComponent<ParticleSystem>();
+for (int frame = 2; frame <= 1200; frame++)
+{
+    EnemyController enemy = null;
+    for (int i = 0; i < Manager.instance.characterTF.childCount; i++)
+    {
+        var stickMan = Manager.instance.characterTF.GetChild(i).GetComponent<EnemyController>();
+        if (stickMan != null && !stickMan.isDie) enemy = stickMan;
+    }
+    GameObject arrow = enemy?.bow.curArrow;
+    Engine.Frame(1 / 60f);
+    if (arrow != null && enemy.bow.curArrow == null)
+        Console.WriteLine($"{Time.time:F2}s {enemy.gameObject.name} fires: angle {enemy.bow.angleAutoFire * Mathf.Rad2Deg:F1}, force {enemy.bow.forceAutoFire:F2}, velocity {(Vector3)arrow.GetComponent<Rigidbody2D>().velocity}");
+    // The player's arrow (its script is not among these) strikes the enemy's head every four seconds.
+    if (frame % 240 == 0 && enemy != null)
+    {
+        enemy.GetHit(enemy.curHp, "Head", effect, effect, 0);
+        Console.WriteLine($"{Time.time:F2}s headshot: {enemy.gameObject.name} (hp {enemy.hp}) dies");
+    }
+}
+var game = GameController.instance;
+Console.WriteLine($"gold {game.gold}, score {game.score}, exp {game.exp}, level {game.level}");

@@ -111,6 +111,7 @@ public class GameTests
         Assert.Equal(headshots + 1, PlayerPrefs.GetInt("HeadshotCount"));
         Assert.Equal(game.score.ToString(), UIManager.instance.scoreTxt.text);
         Assert.Equal("4", UIManager.instance.shieldTxt.text);
+        Assert.Equal(game.heal.ToString(), UIManager.instance.healTxt.text);
     }
 
     [Fact]

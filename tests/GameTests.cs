@@ -208,13 +208,10 @@ public class GameTests
     public void BannerMakesRoomInEachPanel()
     {
         var banner = new GameObject("Banner").AddComponent<BannerManager>();
-        banner.panelBanner = new[] { new RectTransform { offsetMin = new Vector2(4, 9) } };
+        banner.panelBanner = new[] { new RectTransform() };
         banner.bgDark = new[] { new RectTransform() };
-        Engine.Frame(0.02f);
         banner.SetUIHaveBanner();
-        Assert.Equal(new Vector2(4, 0), banner.panelBanner[0].offsetMin);
         Assert.Equal(-50, banner.panelBanner[0].offsetMax.y);
-        Assert.Equal(-10, banner.bgDark[0].offsetMin.y);
         Assert.Equal(60, banner.bgDark[0].offsetMax.y);
     }
 

@@ -10,12 +10,7 @@ Engine.Frame(1 / 60f);
 var effect = new GameObject("HitEffect").AddComponent<ParticleSystem>();
 for (int frame = 2; frame <= 1500; frame++)
 {
-    EnemyController enemy = null;
-    for (int i = 0; i < Manager.instance.characterTF.childCount; i++)
-    {
-        var stickMan = Manager.instance.characterTF.GetChild(i).GetComponent<EnemyController>();
-        if (stickMan != null && !stickMan.isDie) enemy = stickMan;
-    }
+    EnemyController enemy = Scene.Enemies().FindLast(stickMan => !stickMan.isDie);
     GameObject arrow = enemy?.bow.curArrow;
     Engine.Frame(1 / 60f);
     if (arrow != null && enemy.bow.curArrow == null)

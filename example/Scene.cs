@@ -65,6 +65,15 @@ public static class Scene
         banner.bgDark = new[] { new RectTransform() };
     }
 
+    // The enemies under characterTF, dead or alive, in the order they came.
+    public static List<EnemyController> Enemies()
+    {
+        var enemies = new List<EnemyController>();
+        for (int i = 0; i < Manager.instance.characterTF.childCount; i++)
+            if (Manager.instance.characterTF.GetChild(i).GetComponent<EnemyController>() is EnemyController enemy) enemies.Add(enemy);
+        return enemies;
+    }
+
     static T NewStickMan<T>(string name, GameObject arrow) where T : StickMan, new()
     {
         var stickMan = new GameObject(name).AddComponent<T>();

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -11,15 +10,7 @@ public class GameTests
         PlayerPrefs.SetInt("IsPlayTutorial", isPlayTutorial);
         Scene.Load();
         Engine.Frame(0.02f);
-        return Enemies()[0];
-    }
-
-    static List<EnemyController> Enemies()
-    {
-        var enemies = new List<EnemyController>();
-        for (int i = 0; i < Manager.instance.characterTF.childCount; i++)
-            if (Manager.instance.characterTF.GetChild(i).GetComponent<EnemyController>() is EnemyController enemy) enemies.Add(enemy);
-        return enemies;
+        return Scene.Enemies()[0];
     }
 
     static void Run(float seconds, Func<bool> until = null)
@@ -153,12 +144,12 @@ public class GameTests
         Assert.False(UIManager.instance.animTutorial.gameObject.activeSelf);
         Assert.Equal(1, GameController.instance.isSpawnSuperHintFire);
         Run(1.1f);
-        EnemyController next = Enemies()[1];
+        EnemyController next = Scene.Enemies()[1];
         Assert.Equal(enemy.transform.position.x, next.transform.position.x);
         Assert.Equal(3, next.curHp);
         Assert.Same(next.transform, next.bow.transform.parent);
         Run(1.5f);
-        Assert.Equal(new[] { next }, Enemies());
+        Assert.Equal(new[] { next }, Scene.Enemies());
         Load(40).GetBomb(3);
         Assert.Equal(1 / 17f, UIManager.instance.progressBarLevel.fillAmount, 3);
     }
@@ -170,13 +161,13 @@ public class GameTests
         GameController.instance.exp = 10;
         enemy.GetBomb(3);
         Run(1.1f);
-        EnemyController boss = Enemies()[1];
+        EnemyController boss = Scene.Enemies()[1];
         Assert.True(UIManager.instance.bossWarning.activeSelf);
         Assert.Equal(20, boss.curHp);
         Assert.Equal(3, boss.damage);
         boss.GetBomb(20);
         Run(3);
-        Assert.Empty(Enemies());
+        Assert.Empty(Scene.Enemies());
     }
 
     [Fact]

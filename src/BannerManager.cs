@@ -8,7 +8,7 @@ public class BannerManager : MonoBehaviour
 
     void Start()
     {
-        LormeTix.Bridge.BridgeController.instance.ShowBannerAd();
+        BridgeController.instance.ShowBannerAd();
     }
 
     public void SetUIHaveBanner()

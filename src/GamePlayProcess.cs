@@ -5,13 +5,11 @@ using UnityEngine;
 public static class GamePlayProcess
 {
 	public static float CaculateAngle(float angle) {
-		float calcAngle = 0;
 		if (angle > 0) {
-			calcAngle = Mathf.PI - angle;
+			return Mathf.PI - angle;
 		} else {
-			calcAngle = -(Mathf.PI + angle);
+			return -(Mathf.PI + angle);
 		}
-		return calcAngle;
 	}
 
 	public static Vector2 FindCircleIntersection(float x0, float y0, float r0, float x1, float y1, float r1, bool isDirRight)
@@ -26,11 +24,11 @@ public static class GamePlayProcess
 		float w;
 		if ((r0*r0) > (a*a))
 		{
-			w = (float) Mathf.Sqrt((r0*r0) - (a*a));
+			w = Mathf.Sqrt((r0*r0) - (a*a));
 		}
 		else
 		{
-			w = (float) 0;
+			w = 0;
 		}
 
 

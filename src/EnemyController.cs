@@ -110,31 +110,31 @@ public class EnemyController : StickMan
                     curTime += Time.deltaTime;
                     if (curTime >= waitTime && !isDie) {
                         if (GameController.instance.isPlayTutorial == 1) {
-                            int rdSpeedMove = UnityEngine.Random.Range(0, 100);
-                            int mResult = Mathf.Clamp(15 + GameController.instance.level / 2, 15, 75);
-                            if (rdSpeedMove < mResult) {
+                            int rdFire = UnityEngine.Random.Range(0, 100);
+                            int chanceFire = Mathf.Clamp(15 + GameController.instance.level / 2, 15, 75);
+                            if (rdFire < chanceFire) {
                                 if (Manager.instance.player1 != null && !Manager.instance.player1.isDie) {
                                     if (GameController.instance.level > 80) {
                                         float chanceGetShield = Mathf.Clamp(5 + 0.03f * GameController.instance.level, 5, 20);
-                                        int isGetShield = UnityEngine.Random.Range(0, 100);
-                                        if (isGetShield < chanceGetShield) {
+                                        int rdGetShield = UnityEngine.Random.Range(0, 100);
+                                        if (rdGetShield < chanceGetShield) {
                                             GetShieldItem(2, true);
                                         }
                                     }
                                     else if (GameController.instance.level > 50) {
                                         float chanceGetShield = Mathf.Clamp((2 * (GameController.instance.level - 40) / 10), 2, 10);
-                                        int isGetShield = UnityEngine.Random.Range(0, 100);
-                                        if (isGetShield < chanceGetShield) {
+                                        int rdGetShield = UnityEngine.Random.Range(0, 100);
+                                        if (rdGetShield < chanceGetShield) {
                                             GetShieldItem(2, true);
                                         }
                                     }
                                 }
-                                float rdStartPosMove = UnityEngine.Random.Range(0f, 1f);
-                                float startPosMove = Mathf.Clamp(0.02f * Mathf.Pow(1.08f, GameController.instance.level), 0.02f, 0.3f);
+                                float rdExactAim = UnityEngine.Random.Range(0f, 1f);
+                                float chanceExactAim = Mathf.Clamp(0.02f * Mathf.Pow(1.08f, GameController.instance.level), 0.02f, 0.3f);
                                 if (Manager.instance.isRevive) {
-                                    startPosMove /= 2;
+                                    chanceExactAim /= 2;
                                 }
-                                if (rdStartPosMove < startPosMove) {
+                                if (rdExactAim < chanceExactAim) {
                                     bow.CaculateAngleAndForceToTarget(false);
                                 } else {
                                     bow.CaculateAngleAndForceToTarget(true);

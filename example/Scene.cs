@@ -18,7 +18,7 @@ public static class Scene
         gameController.bgImg = new GameObject("Background").AddComponent<Image>();
         gameController.bg = new[] { new Sprite(), new Sprite() };
         gameController.bows = new GameObject[30];
-        for (int i = 0; i < 30; i++)
+        for (int i = 0; i < gameController.bows.Length; i++)
         {
             gameController.bows[i] = new GameObject("Bow" + i);
             var bow = gameController.bows[i].AddComponent<BowScript>();

@@ -95,7 +95,7 @@ public class GameController : MonoBehaviour
         
 		countPlay = 0;
 		SoundAndAudioManager.instance.SetSound(GetComponent<AudioSource>());
-		for (int i = 0; i < 30; i++)
+		for (int i = 0; i < bows.Length; i++)
 		{
 			if (bows[i].GetComponent<BowScript>().isDoubleArrowDiscrete)
 			{

@@ -1,4 +1,4 @@
-// The start: a saved game past the tutorial, the scene, and frames played as the engine would.
+// A saved game past the tutorial, the scene, and frames played as the engine would.
 using System;
 using UnityEngine;
 
